@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class Bullet_Hit : MonoBehaviour {
+
+	GameObject rag;
+	// Use this for initialization
+	void Start () {
+		rag = (GameObject)Resources.Load("Soldier_rag",typeof(GameObject));
+		chr = gameObject.transform.FindChild("UACK2012").gameObject;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	GameObject chr;
+	/// <summary>
+	/// Swaps the soldier model for a ragdoll in the same pose.
+	/// </summary>
+	void HitByBullet(){
+		// The pose is written to the loaded prefab so that the argument-less Instantiate spawns
+		// the copy at that spot.
+		rag.transform.position = chr.transform.position;
+		rag.transform.rotation = chr.transform.rotation;
+		Instantiate (rag);
+		chr.SetActive (false);
+	}
+}
