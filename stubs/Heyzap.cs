@@ -1,0 +1,40 @@
+// Stand-in for the Heyzap ads SDK (namespace Heyzap): no network. A fetch makes one ad ready; a show
+// uses it up and logs it with the publisher id. Each member is here in the form its callers write it.
+using UnityEngine;
+
+namespace Heyzap
+{
+	public static class HeyzapAds
+	{
+		public const int FLAG_NO_OPTIONS = 0;
+		internal static string publisherId;
+		public static void Start(string publisher_id, int options) { publisherId = publisher_id; }
+		public static void start(string publisher_id, int options) { Start(publisher_id, options); }
+		internal static void Reset()
+		{
+			publisherId = null;
+			HZInterstitialAd.ready = HZVideoAd.ready = false;
+		}
+		internal static bool Show(string kind, bool ready)
+		{
+			if (ready) Debug.Log("Heyzap " + kind + " shown: publisher " + publisherId);
+			return false;
+		}
+	}
+
+	public static class HZInterstitialAd
+	{
+		internal static bool ready;
+		public static void Fetch() { ready = true; }
+		public static void fetch() { Fetch(); }
+		public static void Show() { ready = HeyzapAds.Show("interstitial", ready); }
+	}
+
+	public static class HZVideoAd
+	{
+		internal static bool ready;
+		public static void fetch() { ready = true; }
+		public static bool IsAvailable() { return ready; }
+		public static void Show() { ready = HeyzapAds.Show("video", ready); }
+	}
+}
