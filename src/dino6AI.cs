@@ -143,11 +143,11 @@ public class dino6AI : MonoBehaviour {
 					abMoving = 2;
 				}else if(dist2 < 3){
 					abMoving = 3;
-				}else if(dist3 < 3){
-					abMoving = 4;
 				}else if(dist4 < 5){
-					abMoving = 5;
+					abMoving = 4;
 				}else if(dist1 < 3){
+					abMoving = 5;
+				}else if(dist3 < 3){
 					abMoving = 1;
 				}
 				

@@ -1,18 +1,26 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Runs the game as the host does: a fresh engine, the scenes registered, a scene loaded.
+/// Runs the game as the host does: a fresh engine, the scenes registered, scene 0 started, then
+/// frames, presses and messages.
 /// </summary>
 static class Run
 {
-	public static void Scene(int index)
+	public static void Start()
 	{
 		Player.Reset();
+		typeof(AdsManager).GetField("bannerView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Scenes.Register();
+	}
+
+	public static void Scene(int index)
+	{
+		Start();
 		Player.Load(0);
 		Player.Frame();
 		if (index != 0) Load(index);
@@ -37,8 +45,39 @@ static class Run
 		if (Player.Frame()) Player.Frame();
 	}
 
+	public static void Key()
+	{
+		Player.PressKey(KeyCode.Escape);
+		Player.Frame();
+	}
+
+	public static GameObject Obj(string name)
+	{
+		return Player.Objects.First(g => g.name == name);
+	}
+
 	public static T Get<T>(string name) where T : Component
 	{
-		return Player.Objects.First(g => g.name == name).GetComponent<T>();
+		return Obj(name).GetComponent<T>();
+	}
+
+	public static bool Logged(string text)
+	{
+		return Player.Logged.Any(l => l.Contains(text));
+	}
+
+	public static int Count(string prefix)
+	{
+		return Player.Logged.Count(l => l.StartsWith(prefix));
+	}
+
+	public static bool Drawn(string line)
+	{
+		return Player.Screen.Contains(line);
+	}
+
+	public static void NoErrors()
+	{
+		Assert.DoesNotContain(Player.Logged, l => l.Contains("Exception"));
 	}
 }
