@@ -388,7 +388,8 @@ namespace UnityEngine
 		static float Degrees(double radians)
 		{
 			double d = radians * 180 / Math.PI % 360;
-			return (float)(d < 0 ? d + 360 : d + 0.0);
+			float f = (float)(d < 0 ? d + 360 : d + 0.0);
+			return f >= 360f ? 0f : f;
 		}
 		public static Quaternion LookRotation(Vector3 forward)
 		{

@@ -15,6 +15,7 @@ static class Run
 	{
 		Player.Reset();
 		typeof(AdsManager).GetField("bannerView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		AdsManager.BannerId = AdsManager.InterstitialId = null;
 		Scenes.Register();
 	}
 
