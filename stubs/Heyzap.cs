@@ -15,10 +15,9 @@ namespace Heyzap
 			publisherId = null;
 			HZInterstitialAd.ready = HZVideoAd.ready = false;
 		}
-		internal static bool Show(string kind, bool ready)
+		internal static void Show(string kind, bool ready)
 		{
 			if (ready) Debug.Log("Heyzap " + kind + " shown: publisher " + publisherId);
-			return false;
 		}
 	}
 
@@ -27,7 +26,7 @@ namespace Heyzap
 		internal static bool ready;
 		public static void Fetch() { ready = true; }
 		public static void fetch() { Fetch(); }
-		public static void Show() { ready = HeyzapAds.Show("interstitial", ready); }
+		public static void Show() { HeyzapAds.Show("interstitial", ready); ready = false; }
 	}
 
 	public static class HZVideoAd
@@ -35,6 +34,6 @@ namespace Heyzap
 		internal static bool ready;
 		public static void fetch() { ready = true; }
 		public static bool IsAvailable() { return ready; }
-		public static void Show() { ready = HeyzapAds.Show("video", ready); }
+		public static void Show() { HeyzapAds.Show("video", ready); ready = false; }
 	}
 }

@@ -25,15 +25,17 @@ namespace UnityEngine
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name; }
 
+		// The GameObject that is o, or that o is a component of.
+		static GameObject Owner(Object o) { return o as GameObject ?? ((Component)o).gameObject; }
+
 		public static Object Instantiate(Object original)
 		{
-			var source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = Owner(original);
 			return Instantiate(original, source.transform.position, source.transform.rotation);
 		}
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			var source = original as GameObject ?? ((Component)original).gameObject;
-			GameObject copy = source.Copy(null);
+			GameObject copy = Owner(original).Copy(null);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			foreach (var c in copy.Tree().SelectMany(g => g.components).ToList())
@@ -44,8 +46,7 @@ namespace UnityEngine
 		public static void Destroy(Object o, float t) { Player.timed.Add(new KeyValuePair<Object, float>(o, t)); }
 		public static void DontDestroyOnLoad(Object o)
 		{
-			var g = o as GameObject ?? ((Component)o).gameObject;
-			g.transform.root.gameObject.keep = true;
+			Owner(o).transform.root.gameObject.keep = true;
 		}
 		public static T FindObjectOfType<T>() where T : Object
 		{

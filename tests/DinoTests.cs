@@ -6,9 +6,7 @@ public class DinoTests
 	// Attack or survival level 1 with one more dinosaur of that prefab placed at x, z.
 	static GameObject Dino(int mode, string prefab, float x, float z)
 	{
-		Run.Scene(1);
-		Run.Press(mode == 1 ? "attackStyle" : "survivStyel");
-		Run.Load(2);
+		Run.Level(mode, 2);
 		var dino = (GameObject)Object.Instantiate(Resources.Load(prefab, typeof(GameObject)), new Vector3(x, 0, z), Quaternion.identity);
 		Player.Frame();
 		return dino;

@@ -3,14 +3,6 @@ using Xunit;
 
 public class LevelTests
 {
-	// A dino level entered from the mode menu, as a player does.
-	static void Level(int mode, int scene)
-	{
-		Run.Scene(1);
-		Run.Press(mode == 1 ? "attackStyle" : "survivStyel");
-		Run.Load(scene);
-	}
-
 	static LevelCmpltGmOverDino Hud { get { return Run.Get<LevelCmpltGmOverDino>("DinoMaster"); } }
 	static DinoMaster Master { get { return Run.Get<DinoMaster>("DinoMaster"); } }
 
@@ -23,7 +15,7 @@ public class LevelTests
 	[Fact]
 	public void LevelOneSetsItselfUpByItsSceneIndex()
 	{
-		Level(1, 2);
+		Run.Level(1, 2);
 		Assert.Equal(3, GameObject.FindGameObjectsWithTag("Enemy").Length);
 		Assert.Equal(90, Master.totaltime);
 		Assert.Equal(3, Run.Get<CarAI>("Truck").speed);
@@ -35,7 +27,7 @@ public class LevelTests
 	[Fact]
 	public void LaterScenesSpawnMoreDinosAndSceneSevenKeepsItsOwnValues()
 	{
-		Level(2, 6);
+		Run.Level(2, 6);
 		Assert.Equal(8, GameObject.FindGameObjectsWithTag("Enemy").Length);
 		Assert.Equal(6, Master.CareSpeed);
 		Run.Load(7);
@@ -46,7 +38,7 @@ public class LevelTests
 	[Fact]
 	public void PauseFreezesTimeHidesControlsShowsOneAdAndResumes()
 	{
-		Level(1, 2);
+		Run.Level(1, 2);
 		Run.Press("pauseStyle");
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(Run.Obj("Player").activeInHierarchy);
@@ -74,7 +66,7 @@ public class LevelTests
 	[Fact]
 	public void EscapeOpensTheQuitMenu()
 	{
-		Level(1, 2);
+		Run.Level(1, 2);
 		Run.Key();
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(Run.Get<AudioSource>("Truck").enabled);
@@ -91,12 +83,12 @@ public class LevelTests
 	[Fact]
 	public void HudShowsDinosLeftAndTimeInSurvivalOrHealthInAttack()
 	{
-		Level(2, 2);
+		Run.Level(2, 2);
 		Assert.True(Run.Drawn("Label Dinos Left: 3 (0, 0, 0, 0)"));
 		Assert.True(Run.Drawn("Label Time Left: 90 (0, 0, 0, 0)"));
 		Assert.False(Run.Drawn("Texture healthText (20, 20, 200, 20)"));
 
-		Level(1, 2);
+		Run.Level(1, 2);
 		Assert.True(Run.Drawn("Texture healthText (20, 20, 200, 20)"));
 		Assert.DoesNotContain(Player.Screen, l => l.StartsWith("Label Time Left"));
 	}
@@ -104,7 +96,7 @@ public class LevelTests
 	[Fact]
 	public void SurvivalEndsWhenTheTimerRunsOut()
 	{
-		Level(2, 2);
+		Run.Level(2, 2);
 		Hud.TotalTime = 1.5f;
 		Run.Frames(31);
 		Assert.True(Hud.GameOver);
@@ -119,7 +111,7 @@ public class LevelTests
 	[Fact]
 	public void AttackEndsOnlyWhenHealthGoesBelowZero()
 	{
-		Level(1, 2);
+		Run.Level(1, 2);
 		Hud.healthR.width = 0;
 		Run.Frames(2);
 		Assert.False(Hud.GameOver);
@@ -134,7 +126,7 @@ public class LevelTests
 	[Fact]
 	public void CompletingALevelUnlocksTheNextAndNextLevelLoadsIt()
 	{
-		Level(1, 2);
+		Run.Level(1, 2);
 		KillAll();
 		Assert.True(Hud.Complt);
 		Assert.Equal(1, PlayerPrefs.GetInt("L2"));
@@ -148,7 +140,7 @@ public class LevelTests
 	[Fact]
 	public void SurvivalCompletionSetsBLKeysAndSceneSixGoesToSeven()
 	{
-		Level(2, 5);
+		Run.Level(2, 5);
 		KillAll();
 		Assert.Equal(1, PlayerPrefs.GetInt("BL5"));
 		Assert.Equal(0, PlayerPrefs.GetInt("L5"));

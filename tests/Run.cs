@@ -27,6 +27,14 @@ static class Run
 		if (index != 0) Load(index);
 	}
 
+	// A level entered from the mode menu in attack (1) or survival (2) mode, as a player does.
+	public static void Level(int mode, int scene)
+	{
+		Scene(1);
+		Press(mode == 1 ? "attackStyle" : "survivStyel");
+		Load(scene);
+	}
+
 	public static void Load(int index)
 	{
 		Application.LoadLevel(index);
