@@ -277,7 +277,7 @@ namespace UnityEngine
 		public static GUISkin skin;
 
 		// A button is named by its texture, else its text, else its style; it returns true once,
-		// in the frame after the host pressed that name.
+		// in the click pass of the frame after the host pressed that name.
 		static bool Button(Rect position, string buttonName)
 		{
 			Player.Screen.Add("Button " + buttonName);
@@ -582,13 +582,18 @@ namespace UnityEngine
 			for (var fresh = Unstarted(); fresh.Count > 0; fresh = Unstarted())
 				foreach (var c in fresh) { c.started = true; Call(c, "Start"); }
 			foreach (var c in Behaviours()) if (c.started) Call(c, "Update");
+			// A press is a click event: OnGUI runs once for it, then again to draw the frame.
+			if (pressed != null)
+			{
+				foreach (var c in Behaviours()) if (c.started) Call(c, "OnGUI");
+				pressed = null;
+			}
 			Screen.Clear();
 			foreach (var c in Behaviours()) if (c.started) Call(c, "OnGUI");
 			foreach (var c in Behaviours())
 				if (Method(c.GetType(), "OnRenderImage", 2) != null)
 					Call(c, "OnRenderImage", new RenderTexture { name = "source" }, new RenderTexture { name = "destination" });
 			foreach (var c in Behaviours()) Call(c, "OnDrawGizmos");
-			pressed = null;
 			for (int i = 0; i < timed.Count; i++)
 				timed[i] = new KeyValuePair<Object, float>(timed[i].Key, timed[i].Value - Time.deltaTime);
 			foreach (var t in timed.Where(t => t.Value <= 0).ToList()) { timed.Remove(t); DestroyNow(t.Key); }

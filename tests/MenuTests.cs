@@ -119,11 +119,9 @@ public class ModeMenuTests
 		Run.Press("attackStyle");
 		Run.Press("AbackStyle");
 		Assert.Equal(1, Run.Count("StartApp ad shown"));
-		Player.Frame();
 		Run.Press("survivStyel");
 		Run.Press("SBackStyle");
 		Assert.Equal(2, Run.Count("StartApp ad shown"));
-		Player.Frame();
 		Run.Press("manuStyle");
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
