@@ -42,8 +42,8 @@ public class AdsManager : MonoBehaviour
     void Awake()
     {
         print(gameObject.name);
-        // Both branches do the same thing. The most recently awakened manager becomes the
-        // instance, and earlier ones are kept alive too.
+        // The first manager becomes the instance and is kept across loads. One that wakes in a
+        // reloaded scene removes itself, so only one manager and its ads persist.
         if (_instance == null)
         {
             _instance = this;
@@ -51,8 +51,7 @@ public class AdsManager : MonoBehaviour
         }
         else
         {
-            _instance = this;
-            DontDestroyOnLoad(this);
+            Destroy(this);
 
         }
 
@@ -177,12 +176,13 @@ public class AdsManager : MonoBehaviour
 
     }
     /// <summary>
-    /// Requires a banner to exist. Clearing the reference lets the next Show call build and load a
-    /// new one.
+    /// Requires a banner to exist. It is hidden and destroyed, and clearing the reference lets the
+    /// next Show call build and load a new one.
     /// </summary>
     public void HideBannner()
     {
         bannerView.Hide();
+        bannerView.Destroy();
         bannerView = null;
     }
     public void RequestInterstitial()
@@ -210,8 +210,9 @@ public class AdsManager : MonoBehaviour
     void RequestInterstitial(string id)
     {
 
-        // Create an interstitial.
+        // Destroy the closed interstitial and create the next.
         string adUnitId = id;
+        interstitial.Destroy();
         interstitial = new InterstitialAd(adUnitId);
         interstitial.OnAdLoaded += HandleInterstitialLoaded;
         // Called when an ad request failed to load.

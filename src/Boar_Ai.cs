@@ -118,9 +118,10 @@ public class Boar_Ai : MonoBehaviour
 			if (!dead)
 			{
 
-				// Wanders only while no tagged boar has been removed; once the count drops below
-				// GameMaster's total, every boar switches to the charge branch.
-				if (BoarStage == 1 && totalanimalL >= totalAnimalA)
+				// Wanders only while no tagged boar has been removed and no bullet has landed within
+				// 20 units of this one; such a shot makes it charge in the next branch. Once the
+				// count drops below GameMaster's total, every boar switches to the charge branch.
+				if (BoarStage == 1 && totalanimalL >= totalAnimalA && !isRunning)
 				{
 					animation.CrossFade ("walk", 1);
 

@@ -18,11 +18,10 @@ public class Bullet_Hit : MonoBehaviour {
 	/// Swaps the soldier model for a ragdoll in the same pose.
 	/// </summary>
 	void HitByBullet(){
-		// The pose is written to the loaded prefab so that the argument-less Instantiate spawns
-		// the copy at that spot.
-		rag.transform.position = chr.transform.position;
-		rag.transform.rotation = chr.transform.rotation;
-		Instantiate (rag);
+		// The pose is written to the spawned copy, so the loaded prefab stays as it is.
+		GameObject copy = (GameObject) Instantiate (rag);
+		copy.transform.position = chr.transform.position;
+		copy.transform.rotation = chr.transform.rotation;
 		chr.SetActive (false);
 	}
 }

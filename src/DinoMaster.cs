@@ -195,6 +195,17 @@ public class DinoMaster : MonoBehaviour {
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			isEscapeClicked = !isEscapeClicked;
+			// A second press closes the quit menu and gives back what it turned off.
+			if (!isEscapeClicked)
+			{
+				player.SetActive(true);
+				GameObject.FindGameObjectWithTag("CF-FPP").GetComponent<TouchController>().enabled = true;
+				if (PlayerPrefs.GetString("MusicOn") == "True")
+				{
+					audio.enabled = true;
+					GameObject.FindGameObjectWithTag("Truck").GetComponent<AudioSource>().enabled = true;
+				}
+			}
 		}
 
 

@@ -32,4 +32,11 @@ public class LoadingAdds : MonoBehaviour {
 			interstitial.Show ();
 		}
 	}
+
+	// The ads are native views that outlive the scene, so each copy releases its own.
+	void OnDestroy()
+	{
+		banner.Destroy ();
+		interstitial.Destroy ();
+	}
 }

@@ -134,6 +134,9 @@ public class MainManu : MonoBehaviour {
 		}
 
 		if(!isEscapeClicked){
+		// Time runs again whenever the dialog is not shown, as after Escape, No or a level's end
+		// screen, which leave it at 0.
+		Time.timeScale = 1.0f;
 
 		GUI.DrawTexture(BackgroundR, backgroundTex);
 

@@ -141,7 +141,8 @@ public class level_Selection : MonoBehaviour {
 	}
 	/// <summary>
 	/// OnGUI can run several times per frame, so everything in these branches repeats on each pass.
-	/// That includes the sound call and the PlayerPrefs writes.
+	/// That includes the PlayerPrefs writes, but an animal's call plays once each time it is shown:
+	/// ab holds the animal whose call was played.
 	/// </summary>
 	void OnGUI () {
 		GUI.skin = LevlSkin;
@@ -186,7 +187,7 @@ public class level_Selection : MonoBehaviour {
 			if (animalNum == 1){
 				// Each animal's call plays only while SoundOn is "True". The level grid sets it to
 				// "True" and the quit prompt sets it to "False".
-				if (PlayerPrefs.GetString("SoundOn") == "True") {
+				if (PlayerPrefs.GetString("SoundOn") == "True" && ab != animalNum) {
 					audio.PlayOneShot(BearSound,1);
 				}
 				GUI.Label(new Rect(Screen.width*0.3f,Screen.height*0.62f,Screen.width*0.5f,Screen.height*0.38f),bear_sapie);
@@ -196,7 +197,7 @@ public class level_Selection : MonoBehaviour {
 				PlayerPrefs.SetInt("Enemy",1);
 			}
 			if (animalNum == 2){
-				if (PlayerPrefs.GetString("SoundOn") == "True") {
+				if (PlayerPrefs.GetString("SoundOn") == "True" && ab != animalNum) {
 					audio.PlayOneShot(BoarSound,1);
 				}
 				GUI.Label(new Rect(Screen.width*0.3f,Screen.height*0.62f,Screen.width*0.5f,Screen.height*0.38f),boar_sapie);
@@ -206,7 +207,7 @@ public class level_Selection : MonoBehaviour {
 				PlayerPrefs.SetInt("Enemy",2);
 			}
 			if (animalNum == 3){
-				if (PlayerPrefs.GetString("SoundOn") == "True") {
+				if (PlayerPrefs.GetString("SoundOn") == "True" && ab != animalNum) {
 					audio.PlayOneShot(WolfSound,1);
 				}
 				GUI.Label(new Rect(Screen.width*0.3f,Screen.height*0.62f,Screen.width*0.5f,Screen.height*0.38f),wolf_sapie);
@@ -215,14 +216,15 @@ public class level_Selection : MonoBehaviour {
 				wolf.SetActive(true);
 				PlayerPrefs.SetInt("Enemy",3);
 			}
-			
+			ab = animalNum;
 		}
 
 		if(slect_Level && !isEscapeClickd)
 		{
 			// Entering the grid turns SoundOn back on for when the player returns to the animal
-			// picker.
+			// picker, and clears ab so that the animal's call plays again there.
 			PlayerPrefs.SetString("SoundOn", "True");
+			ab = 0;
 			Time.timeScale = 1;
 			// The grid shown depends on the stored "Enemy", not on animalNum directly. The picker
 			// keeps the two in step.

@@ -74,6 +74,12 @@ namespace GoogleMobileAds.Api
 			if (shown) Debug.Log("Banner hidden: " + size + " at " + position + ", unit " + adUnitId);
 			shown = false;
 		}
+		// Takes the banner's view away for good.
+		public void Destroy()
+		{
+			shown = false;
+			Debug.Log("Banner destroyed: " + size + " at " + position + ", unit " + adUnitId);
+		}
 	}
 
 	public class InterstitialAd
@@ -98,6 +104,11 @@ namespace GoogleMobileAds.Api
 			Debug.Log("Interstitial shown: unit " + adUnitId);
 			if (OnAdOpening != null) OnAdOpening(this, EventArgs.Empty);
 			if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
+		}
+		public void Destroy()
+		{
+			loaded = false;
+			Debug.Log("Interstitial destroyed: unit " + adUnitId);
 		}
 	}
 

@@ -617,12 +617,14 @@ namespace UnityEngine
 			if (ReferenceEquals(g, null))
 			{
 				var c = (Component)o;
+				Call(c, "OnDestroy");
 				c.destroyed = true;
 				if (!ReferenceEquals(c.gameObject, null)) c.gameObject.components.Remove(c);
 				return;
 			}
 			foreach (var t in g.Tree().ToList())
 			{
+				foreach (var c in t.components.ToList()) Call(c, "OnDestroy");
 				t.destroyed = true;
 				foreach (var c in t.components) c.destroyed = true;
 				objects.Remove(t);

@@ -18,6 +18,7 @@ public class AdsTests
 		Assert.Equal(0, Run.Count("Banner shown: SmartBanner at Bottom"));
 		first.HideBannner();
 		Assert.Equal(1, Run.Count("Banner hidden: Banner at Top"));
+		Assert.Equal(1, Run.Count("Banner destroyed: Banner at Top"));
 		first.ShowSmarBannnerAtBottom();
 		first.HideBannner();
 		first.ShowBannnerAtBottom();
@@ -29,13 +30,13 @@ public class AdsTests
 	}
 
 	[Fact]
-	public void AMenuAwakeMakesTheNewManagerTheInstanceAndKeepsTheOld()
+	public void AMenuReloadKeepsTheFirstManagerAndDropsTheNew()
 	{
 		Run.Scene(0);
 		AdsManager first = AdsManager.Instance;
 		Run.Load(0);
-		Assert.NotSame(first, AdsManager.Instance);
-		Assert.True(first != null);
+		Assert.Same(first, AdsManager.Instance);
+		Assert.Single(Player.Objects, g => g.GetComponent<AdsManager>() != null);
 	}
 
 	[Fact]

@@ -14,6 +14,13 @@ public class BoarTests
 		Assert.Equal("walk", Run.Obj("Boar1").GetComponent<Animation>().clip);
 		Assert.False(Running.isRun);
 
+		var shot = new GameObject("bullet") { tag = "Bullet" };
+		shot.transform.position = Run.Obj("Boar1").transform.position + new Vector3(0, 0, -5);
+		Player.Frame();
+		Assert.Equal("run", Run.Obj("Boar1").GetComponent<Animation>().clip);
+		Assert.Equal("walk", Run.Obj("Boar2").GetComponent<Animation>().clip);
+		Object.Destroy(shot);
+
 		Object.Destroy(Run.Obj("Boar2"));
 		Run.Frames(2);
 		Assert.Equal("run", Run.Obj("Boar3").GetComponent<Animation>().clip);

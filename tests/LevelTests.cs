@@ -71,6 +71,11 @@ public class LevelTests
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(Run.Get<AudioSource>("Truck").enabled);
 		Assert.False(Player.OnScreen("pauseStyle"));
+		Run.Key();
+		Assert.True(Run.Obj("Player").activeInHierarchy);
+		Assert.True(Run.Get<TouchController>("CF-FPP").enabled);
+		Assert.True(Run.Get<AudioSource>("Truck").enabled);
+		Run.Key();
 		DinoMaster before = Master;
 		Run.Press("noStyle");
 		Assert.True(before == null);
@@ -106,6 +111,7 @@ public class LevelTests
 		Assert.True(Player.OnScreen("restartStyle"));
 		Run.Press("mainMenuStyle");
 		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -144,6 +150,9 @@ public class LevelTests
 		KillAll();
 		Assert.Equal(1, PlayerPrefs.GetInt("BL5"));
 		Assert.Equal(0, PlayerPrefs.GetInt("L5"));
+		Run.Press("mainMenuStyle1");
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
 		Run.Load(6);
 		KillAll();
 		Assert.Equal(7, Application.loadedLevel);

@@ -57,6 +57,7 @@ public class MenuTests
 		Run.Press("noStyle");
 		Assert.True(menu == null);
 		Assert.False(Run.Get<MainManu>("MainManu").isEscapeClicked);
+		Assert.Equal(1, Time.timeScale);
 		Assert.False(Player.Quit);
 
 		Run.Key();

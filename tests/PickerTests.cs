@@ -19,12 +19,12 @@ public class PickerTests
 	{
 		Run.Scene(8);
 		Active("Bear");
-		Assert.True(Run.Logged("PlayOneShot BearSound"));
+		Assert.Equal(1, Run.Count("PlayOneShot BearSound"));
 		Run.Press("next");
 		Player.Frame();
 		Active("Boar");
 		Assert.Equal(2, PlayerPrefs.GetInt("Enemy"));
-		Assert.True(Run.Logged("PlayOneShot BoarSound"));
+		Assert.Equal(1, Run.Count("PlayOneShot BoarSound"));
 		float before = CameraTo("Boar");
 		Run.Frames(60);
 		Assert.True(CameraTo("Boar") < before);
@@ -76,6 +76,7 @@ public class PickerTests
 		Run.Press("Back");
 		Player.Frame();
 		Assert.True(Player.OnScreen("go_for_hunt"));
+		Assert.Equal(2, Run.Count("PlayOneShot BoarSound"));
 		Run.Press("go_for_hunt");
 		Player.Frame();
 		Run.Press("BL6");
