@@ -108,18 +108,18 @@ public class DinoMaster : MonoBehaviour {
 		// Scene objects must be named SpawnPoint_1 to SpawnPoint_22; a missing name leaves a null
 		// entry.
 		SpawnPoints = new GameObject[22];
-		for (int cg = 0; cg < SpawnPoints.Length; cg++)
+		for (int i = 0; i < SpawnPoints.Length; i++)
 		{
-			SpawnPoints[cg] = GameObject.Find ("SpawnPoint_" + (cg + 1));
+			SpawnPoints[i] = GameObject.Find ("SpawnPoint_" + (i + 1));
 		}
 		
 		dinoAll = new GameObject[5];
 		
-		for (int gg = 0; gg < dinoAll.Length; gg++)
+		for (int i = 0; i < dinoAll.Length; i++)
 		{
 			
 			// Prefabs Dino1 to Dino5 must exist under a Resources folder.
-			dinoAll[gg] = (GameObject) Resources.Load ("Dino" + (gg + 1), typeof (GameObject)); 
+			dinoAll[i] = (GameObject) Resources.Load ("Dino" + (i + 1), typeof (GameObject)); 
 		}
 		
 		// Scene indices 2 to 6 are the levels; any other index leaves totalDinoInLevel at its
@@ -164,12 +164,11 @@ public class DinoMaster : MonoBehaviour {
 		
 		// Each dinosaur takes the spawn point matching its index, so a level may hold at most 22,
 		// and two can share a prefab.
-		for (int ggg = 0; ggg < totalDinoInLevel; ggg++)
+		for (int i = 0; i < totalDinoInLevel; i++)
 		{
-			int VValue;
 			// The integer Range excludes its upper bound, giving indices 0 to 4.
-			VValue = UnityEngine.Random.Range (0,5);
-			Instantiate (dinoAll[VValue], SpawnPoints[ggg].transform.position, SpawnPoints[ggg].transform.rotation);
+			int dinoIndex = UnityEngine.Random.Range (0, dinoAll.Length);
+			Instantiate (dinoAll[dinoIndex], SpawnPoints[i].transform.position, SpawnPoints[i].transform.rotation);
 		}
 
 		// If the key was never stored both tests fail and the AudioSource keeps its scene setting.
