@@ -98,9 +98,9 @@ public class DinoMaster : MonoBehaviour {
 		LoadingObj.gameObject.SetActive(false);
 
 		UnityEngine.Advertisements.Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
-		Heyzap.HeyzapAds.start ("YOUR_HEYZAP_PUBLISHER_ID",Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
-		Heyzap.HZVideoAd.fetch ();
-		Heyzap.HZInterstitialAd.fetch ();
+		Heyzap.HeyzapAds.Start ("YOUR_HEYZAP_PUBLISHER_ID",Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
+		Heyzap.HZVideoAd.Fetch ();
+		Heyzap.HZInterstitialAd.Fetch ();
 		adAds = 1;
 		
 		

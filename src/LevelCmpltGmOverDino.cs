@@ -68,9 +68,9 @@ public class LevelCmpltGmOverDino : MonoBehaviour {
 		
 		void Start() {		
 			UnityEngine.Advertisements.Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
-			Heyzap.HeyzapAds.start ("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
-			Heyzap.HZVideoAd.fetch ();
-			Heyzap.HZInterstitialAd.fetch ();
+			Heyzap.HeyzapAds.Start ("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
+			Heyzap.HZVideoAd.Fetch ();
+			Heyzap.HZInterstitialAd.Fetch ();
 			ab = 1;
 			// Each of these flags arms one step. ab = 1 makes the first Update copy the level time
 			// from DinoMaster. adAds = 1 allows a single ad, and adAds becomes 2 only once an ad

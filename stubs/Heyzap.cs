@@ -1,5 +1,5 @@
 // Stand-in for the Heyzap ads SDK (namespace Heyzap): no network. A fetch makes one ad ready; a show
-// uses it up and logs it with the publisher id. Each member is here in the form its callers write it.
+// uses it up and logs it with the publisher id.
 using UnityEngine;
 
 namespace Heyzap
@@ -9,7 +9,6 @@ namespace Heyzap
 		public const int FLAG_NO_OPTIONS = 0;
 		internal static string publisherId;
 		public static void Start(string publisher_id, int options) { publisherId = publisher_id; }
-		public static void start(string publisher_id, int options) { Start(publisher_id, options); }
 		internal static void Reset()
 		{
 			publisherId = null;
@@ -25,14 +24,13 @@ namespace Heyzap
 	{
 		internal static bool ready;
 		public static void Fetch() { ready = true; }
-		public static void fetch() { Fetch(); }
 		public static void Show() { HeyzapAds.Show("interstitial", ready); ready = false; }
 	}
 
 	public static class HZVideoAd
 	{
 		internal static bool ready;
-		public static void fetch() { ready = true; }
+		public static void Fetch() { ready = true; }
 		public static bool IsAvailable() { return ready; }
 		public static void Show() { HeyzapAds.Show("video", ready); ready = false; }
 	}
