@@ -285,7 +285,7 @@ public class AdsManager : MonoBehaviour
     public void InitHeyzapp(string Heyzappid)
     {
  
-        Heyzap.HeyzapAds.Start(Heyzappid, 0);
+        Heyzap.HeyzapAds.Start(Heyzappid, Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
         // Fetches right after starting so a later ShowHeyzapp has an interstitial.
         Heyzap.HZInterstitialAd.Fetch();
 
